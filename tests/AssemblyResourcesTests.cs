@@ -18,4 +18,11 @@ public class AssemblyResourcesTests
         Assert.Contains("mainwindow.baml", names);
         Assert.Contains("world.ico", names);
     }
+
+    [Fact]
+    public void ThePageIsEmbeddedUnderTheNameExtractInterfaceWrites()
+    {
+        // ExtractInterface strips "web/" and writes ui/index.html, which both windows navigate to.
+        Assert.Contains("web/index.html", Program.GetManifestResourceNames());
+    }
 }
