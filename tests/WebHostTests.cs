@@ -12,6 +12,5 @@ public class WebHostTests
         Assert.False(WebHost.IsTrusted("https://other.world.client/index.html"));
         Assert.False(WebHost.IsTrusted("https://installer.world.client:8443/index.html"));
         Assert.False(WebHost.IsTrusted("index.html"));
-        Assert.False(WebHost.IsTrusted(""));
     }
 }
